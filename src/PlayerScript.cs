@@ -76,6 +76,7 @@ public class PlayerScript : MonoBehaviour {
     {
         cc = gameObject.GetComponent<CharacterController>();
         anim = gameObject.GetComponent<Animator>();
+        rigi = gameObject.GetComponent<Rigidbody>();
         isPlayerDeath = false;
     }
 
@@ -396,7 +397,8 @@ public class PlayerScript : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Finds CameraX again and disables its camera only if it still exists.
+    /// Finds CameraX again and disables its camera only if it still exists; the object stays active so
+    /// that the next cut can find it.
     /// </summary>
     void wait()
     {
@@ -407,9 +409,5 @@ public class PlayerScript : MonoBehaviour {
             playerCam.GetComponent<Camera>().enabled = false;
         }
         mainCam.SetActive(true);
-        if(playerCam)
-        {
-           playerCam.SetActive(false);
-        }
     }
 }

@@ -1,0 +1,5 @@
+public static class Constants
+{
+	// PlayerPrefs key of the level being played.
+	public const string _CurrentLevel = "_CurrentLevel";
+}
