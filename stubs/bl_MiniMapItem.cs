@@ -1,14 +1,13 @@
 // Stand-in for the minimap plug-in's item component: the called member only. DestroyItem removes the
-// item's icon from the minimap, at once when asked, else after the icon's fade-out.
+// item's icon from the minimap, at once when asked, else after a one-second fade-out.
 using UnityEngine;
 
 public class bl_MiniMapItem : MonoBehaviour
 {
 	public GameObject icon;
-	public float fadeTime = 1f;
 
 	public void DestroyItem(bool inmediate)
 	{
-		Destroy(icon, inmediate ? 0f : fadeTime);
+		Destroy(icon, inmediate ? 0f : 1f);
 	}
 }
