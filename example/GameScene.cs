@@ -56,7 +56,8 @@ public class GameScene {
 		mainCam.AddComponent<Camera>();
 		GameObject npcCam = New("NPC Camera", active: false);
 		npcCam.AddComponent<Camera>();
-		New("CameraX").AddComponent<Camera>().enabled = false;
+		GameObject cameraX = New("CameraX");
+		cameraX.AddComponent<Camera>().enabled = false;
 
 		GameObject hero = New("Hero", "Player");
 		hero.AddComponent<CharacterController>().isGrounded = true;
@@ -94,7 +95,7 @@ public class GameScene {
 		spinnerPrefab.AddComponent<ParticleSystem>();
 		spinnerPrefab.AddComponent<Collider>();
 		SpinnerScript spinnerScript = spinnerPrefab.AddComponent<SpinnerScript>();
-		spinnerScript.Camera = GameObject.Find("CameraX");
+		spinnerScript.Camera = cameraX;
 		spinnerScript.MainCamera = mainCam;
 		New("Target", "Target", position: new Vector3(0f, 1f, 4f)).AddComponent<Collider>();
 		foreach (string weapon in new[] { "EPunch", "EKick", "Bullet" })
