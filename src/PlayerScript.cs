@@ -140,12 +140,12 @@ public class PlayerScript : MonoBehaviour {
 
     public void OnLeftShoot()
     {
-        GameObject obj = (GameObject)Instantiate(_effectArmShoot, leftPos.position, leftPos.rotation);
+        Instantiate(_effectArmShoot, leftPos.position, leftPos.rotation);
     }
 
     public void OnRightShoot()
     {
-        GameObject obj = (GameObject)Instantiate(_effectArmShoot, rightPos.position, rightPos.rotation);
+        Instantiate(_effectArmShoot, rightPos.position, rightPos.rotation);
     }
 
 
@@ -371,7 +371,6 @@ public class PlayerScript : MonoBehaviour {
         s3.GetComponent<Rigidbody>().AddForce(transform.forward * shootSpeed);
 
         RaycastHit hit;
-        Vector3 p1 = transform.position + cc.center;
         Ray ray = new Ray(rayCaster.transform.position, rayCaster.transform.forward);
         Debug.DrawRay(rayCaster.transform.position, rayCaster.transform.forward* rayheight);
         // Only colliders within rayheight (default 5) along rayCaster's forward register.

@@ -282,7 +282,6 @@ namespace UnityEngine
 	public class CharacterController : Component
 	{
 		public bool isGrounded;
-		public Vector3 center;
 	}
 
 	public class MeshRenderer : Behaviour { }
