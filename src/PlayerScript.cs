@@ -246,7 +246,6 @@ public class PlayerScript : MonoBehaviour {
                     isPlayerDeath = true;
                     anim.SetBool("Death", true);
                     AudioListener.pause = true;
-                    isPlayerDeath = true;
                     Invoke("_levelFailed", 5.5f);
                 }
             }
