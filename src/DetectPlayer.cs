@@ -15,7 +15,7 @@ public class DetectPlayer : MonoBehaviour {
     public GameObject captain;
     public CharacterController cc;
     public float speed = 10.0f;
-    private bool isEnemyAttaking = true;
+    private bool canAttack = true;
 
 	// Use this for initialization
 	void Start () {
@@ -40,11 +40,11 @@ public class DetectPlayer : MonoBehaviour {
             {
                 anim.SetBool("Run", false);
                 enemy.LookAt(player.transform.position);
-                if (isEnemyAttaking)
+                if (canAttack)
                 {
                     // Cleared before the punch so later trigger frames cannot punch again until
                     // OnAttacking runs 3 seconds later.
-                    isEnemyAttaking = false;
+                    canAttack = false;
                     anim.SetTrigger("Punch");
                     Invoke("OnAttacking", 3f);
                 }
@@ -57,7 +57,7 @@ public class DetectPlayer : MonoBehaviour {
         // If the enemy died during the wait, attacking stays disabled.
         if (!enemyScript.death)
         {
-            isEnemyAttaking = true;
+            canAttack = true;
         }
     }
 
