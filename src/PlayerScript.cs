@@ -12,7 +12,7 @@ public class PlayerScript : MonoBehaviour {
 	public float jumpSpeed = 100f;
 	private Rigidbody rigi;
 	private Animator anim;
-	private int actionCount;
+	private int randomAction;
     public HulkAnimationStates currentState;
     private EnemyScript enemy;
     public EnemyAnimationStates enemyStates;
@@ -203,13 +203,13 @@ public class PlayerScript : MonoBehaviour {
     {
       
         // Random.Range with ints excludes 2, so the roll is 0 or 1; both fire Punch.
-        actionCount = Random.Range(0, 2);
-        Debug.Log("Rang===" + actionCount);
-        if (actionCount == 0)
+        randomAction = Random.Range(0, 2);
+        Debug.Log("Rang===" + randomAction);
+        if (randomAction == 0)
         {
             anim.SetTrigger("Punch");
         }
-        else if (actionCount == 1)
+        else if (randomAction == 1)
         {
             anim.SetTrigger("Punch");
         }
