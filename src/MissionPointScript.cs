@@ -16,7 +16,7 @@ public class MissionPointScript : MonoBehaviour {
 	public GameObject Capsule;
 
 	public int enemyCount = 3;
-	private bool die;
+	private bool immediate;
 	void Start()
 	{
 		
@@ -32,7 +32,7 @@ public class MissionPointScript : MonoBehaviour {
 				Invoke ("Win", 2f);
 				Civi2.SetActive (true);
 				Capsule.SetActive (true);
-            Civi.GetComponent<bl_MiniMapItem>().DestroyItem(die);
+            Civi.GetComponent<bl_MiniMapItem>().DestroyItem(immediate);
             Invoke ("Destroy", 4f);
 			}
 	

@@ -6,8 +6,8 @@ public class bl_MiniMapItem : MonoBehaviour
 {
 	public GameObject icon;
 
-	public void DestroyItem(bool inmediate)
+	public void DestroyItem(bool immediate)
 	{
-		Destroy(icon, inmediate ? 0f : 1f);
+		Destroy(icon, immediate ? 0f : 1f);
 	}
 }
