@@ -22,7 +22,7 @@ public class AudioManager : MonoBehaviour {
 		source.PlayOneShot(punchClip);
 	}
 
-	public void txtWriteeSound()
+	public void txtWriteSound()
 	{
 		source.PlayOneShot(typeClip);
 	}

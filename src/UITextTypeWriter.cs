@@ -100,7 +100,7 @@ public class UITextTypeWriter : MonoBehaviour {
            
             // One typing sound per character, skipped when no AudioManager exists.
             if(AudioManager._Instance != null)
-                 AudioManager._Instance.txtWriteeSound();
+                 AudioManager._Instance.txtWriteSound();
         
         }
 	}
